@@ -1,0 +1,11 @@
+namespace JustMockDemos.K_Events
+{
+    public interface IUserValidationService
+    {
+        bool ValidateUser(string userName, string password);
+        /// <summary>
+        /// Login subscribes here to time validation.
+        /// </summary>
+        event CustomEventHandler CustomEvent;
+    }
+}
