@@ -10,12 +10,8 @@ namespace JustMockDemos.C_MockingBasics
     /// Members cover a property, a list, a value, a bool and a void call, so each kind of return
     /// can be arranged.
     /// </summary>
-    public interface IFoo
+    public partial interface IFoo
     {
-        string Name { get; set; }
-        IList<int> GetList();
-        int Add(int addend1, int addend2);
-        bool Bar();
         void VoidMethod();
     }
 }

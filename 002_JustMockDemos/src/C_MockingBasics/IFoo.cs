@@ -5,7 +5,7 @@ namespace JustMockDemos.C_MockingBasics
     /// <summary>
     /// Members used by the basic mocking examples.
     /// </summary>
-    public interface IFoo
+    public partial interface IFoo
     {
         int Add(int arg1, int arg2);
         bool Bar();

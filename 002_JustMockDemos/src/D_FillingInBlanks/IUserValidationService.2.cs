@@ -7,8 +7,7 @@ namespace JustMockDemos.D_FillingInBlanks
     /// <summary>
     /// Returns bool here, unlike the int-returning service used elsewhere.
     /// </summary>
-    public interface IUserValidationService
+    public partial interface IUserValidationService
     {
-        bool ValidateUser(string userName, string password);
     }
 }

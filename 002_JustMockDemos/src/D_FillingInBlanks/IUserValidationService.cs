@@ -3,7 +3,7 @@ namespace JustMockDemos.D_FillingInBlanks
     /// <summary>
     /// Returns whether the credentials are valid.
     /// </summary>
-    public interface IUserValidationService
+    public partial interface IUserValidationService
     {
         bool ValidateUser(string userName, string password);
     }

@@ -3,7 +3,7 @@ namespace JustMockDemos.K_Events
     /// <summary>
     /// Receives messages sent on validation events.
     /// </summary>
-    public interface ILogger
+    public partial interface ILogger
     {
         void LogMessage(string message);
     }

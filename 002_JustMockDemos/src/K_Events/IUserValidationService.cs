@@ -1,6 +1,6 @@
 namespace JustMockDemos.K_Events
 {
-    public interface IUserValidationService
+    public partial interface IUserValidationService
     {
         bool ValidateUser(string userName, string password);
         /// <summary>

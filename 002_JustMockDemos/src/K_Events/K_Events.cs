@@ -2,20 +2,15 @@ using System;
 
 namespace JustMockDemos.K_Events
 {
-    public delegate void CustomEventHandler(string s);
-
-    public interface ILogger
+    public partial interface ILogger
     {
-        void LogMessage(string message);
     }
 
     /// <summary>
     /// Declares one standard and one custom-delegate event so both can be raised from a mock.
     /// </summary>
-    public interface IUserValidationService
+    public partial interface IUserValidationService
     {
-        bool ValidateUser(string userName, string password);
         event EventHandler StandardEvent;
-        event CustomEventHandler CustomEvent;
     }
 }

@@ -7,14 +7,13 @@ namespace JustMockDemos.M_RecursiveMocking
 	/// <summary>
 	/// Baz is an interface-typed property, so a mock of IBar can hand back a nested mock.
 	/// </summary>
-	public interface IBar
+	public partial interface IBar
 	{
 		int Value { get; set; }
 		string Do(string command);
-		IBaz Baz { get; set; }
 	}
 	
-	public interface IBaz
+	public partial interface IBaz
 	{
 		string Do(string command);
 	}

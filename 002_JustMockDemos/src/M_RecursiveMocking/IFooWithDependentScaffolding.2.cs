@@ -3,8 +3,7 @@ namespace JustMockDemos.M_RecursiveMocking {
     /// Bar is a settable interface-typed property, so a recursive mock can return a nested mock for
     /// it instead of null.
     /// </summary>
-    public interface IFooWithDependentScaffolding {
+    public partial interface IFooWithDependentScaffolding {
         string Do(string command);
-        IBar Bar { get; set; }
     }
 }

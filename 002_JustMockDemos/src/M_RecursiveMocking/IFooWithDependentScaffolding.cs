@@ -3,18 +3,17 @@ namespace JustMockDemos.M_RecursiveMocking
     /// <summary>
     /// Nested interfaces used to show recursive mocking.
     /// </summary>
-    public interface IFooWithDependentScaffolding
+    public partial interface IFooWithDependentScaffolding
     {
         IBar Bar { get; set; }
     }
 
-    public interface IBar
+    public partial interface IBar
     {
         IBaz Baz { get; set; }
     }
 
-    public interface IBaz
+    public partial interface IBaz
     {
-        string Do(string input);
     }
 }
