@@ -1,3 +1,5 @@
+using JustMockDemos.C_MockingBasics;
+
 namespace JustMockDemos.N_Automocking.A_FirstExample
 {
     public class Login
