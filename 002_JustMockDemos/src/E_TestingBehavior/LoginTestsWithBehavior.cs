@@ -36,7 +36,7 @@ namespace JustMockDemos.E_TestingBehavior
             // not log at all.
             service.Arrange(x => x.LogInvalidAccessAttempt(string.Empty, DateTime.Now)).IgnoreArguments().OccursNever();
             // Occurrence expectation checked by cartService.Assert below.
-            cartService.Arrange(x => x.LoadCart(userID)).Returns(cart).Occurs(2);
+            cartService.Arrange(x => x.LoadCart(userID)).Returns(cart).Occurs(1);
 
             var sut = new Login(service, cartService);
 

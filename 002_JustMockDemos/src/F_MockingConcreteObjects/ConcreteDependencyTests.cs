@@ -51,9 +51,8 @@ namespace JustMockDemos.F_MockingConcreteObjects
             // arrange
             var userName = "Bob";
             var password = "Password";
-            // Mocking a concrete class with NotMocked would run the real constructor. It throws
-            // unless the mocking framework intercepts it.
-            var service = Mock.Create<UserValidationService>(Constructor.NotMocked);
+            // Constructor.Mocked skips the real constructor, which always throws.
+            var service = Mock.Create<UserValidationService>(Constructor.Mocked);
             service.Arrange(x => x.ValidateUser(userName, password)).Returns(true).Occurs(1);
             var sut = new Login(service);
             sut.LoginUser(userName, password);
@@ -67,7 +66,7 @@ namespace JustMockDemos.F_MockingConcreteObjects
             // arrange
             var userName = "Bob";
             var password = "Password";
-            var service = Mock.Create<UserValidationService>(Constructor.NotMocked);
+            var service = Mock.Create<UserValidationService>(Constructor.Mocked);
             var sut = new Login(service);
             // Set before LoginUser so the service result is ignored. Only the DoInstead action can
             // set IsLoggedIn.
