@@ -100,9 +100,9 @@ namespace D_JustMockDemos_Profiled.A_MockingConcretes
             string userName = "Bob";
             string password = "password";
 
-            // With 0 returned, LoginUser returns false under the code shown, so the IsTrue below
-            // rests on this arrangement.
-            int validatedUser = 0;
+            // Any nonzero result counts as a valid login, so the IsTrue below rests on this
+            // arrangement.
+            int validatedUser = 5;
 
             var userValidationService = Mock.Create<UserValidationService>(Constructor.Mocked);
 
