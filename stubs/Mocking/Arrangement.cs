@@ -2,6 +2,7 @@
 // and the matching of every intercepted call against the arrangements made so far.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
@@ -16,6 +17,11 @@ namespace Telerik.JustMock
         internal static readonly object Original = new object();
 
         static readonly List<Arrangement> All = new List<Arrangement>();
+
+        /// <summary>
+        /// Members replaced only in calls made from inside the given methods (Mock.Replace).
+        /// </summary>
+        internal static readonly List<KeyValuePair<MethodBase, MethodBase>> Scopes = new List<KeyValuePair<MethodBase, MethodBase>>();
         static int callCount;
 
         [ThreadStatic]
@@ -43,22 +49,36 @@ namespace Telerik.JustMock
             Func<Expression, object> evaluate = e => e is ParameterExpression
                 ? parameterValue
                 : Expression.Lambda(e, lambda.Parameters).Compile().DynamicInvoke(lambda.Parameters.Select(p => parameterValue).ToArray());
-            // A container's Func<TService, object> boxes a value-typed result.
-            var body = lambda.Body.NodeType == ExpressionType.Convert ? ((UnaryExpression)lambda.Body).Operand : lambda.Body;
+            var body = Body(lambda);
             var call = body as MethodCallExpression;
-            var member = body as MemberExpression;
-            var creation = body as NewExpression;
-            var method = call?.Method ?? (member?.Member as PropertyInfo)?.GetGetMethod(true) ?? (MethodBase)creation?.Constructor;
+            var target = call != null ? call.Object : (body as MemberExpression)?.Expression;
+            var arguments = call?.Arguments ?? (body as NewExpression)?.Arguments ?? Enumerable.Empty<Expression>();
+            return Add(target == null ? null : evaluate(target), Member(lambda), arguments
+                .Select(arg => IsAnyValue(arg) ? (actual => true) : EqualTo(new[] { evaluate(arg) })[0])
+                .ToArray());
+        }
+
+        /// <summary>
+        /// The method, property getter or constructor that a lambda's body calls.
+        /// </summary>
+        internal static MethodBase Member(LambdaExpression lambda)
+        {
+            var body = Body(lambda);
+            var method = (body as MethodCallExpression)?.Method
+                ?? ((body as MemberExpression)?.Member as PropertyInfo)?.GetGetMethod(true)
+                ?? (MethodBase)(body as NewExpression)?.Constructor;
             if (method == null)
             {
                 throw new MockException("Cannot arrange " + body + ": only a method, a property getter or a constructor can be arranged.");
             }
 
-            var target = call != null ? call.Object : member?.Expression;
-            var arguments = call?.Arguments ?? creation?.Arguments ?? Enumerable.Empty<Expression>();
-            return Add(target == null ? null : evaluate(target), method, arguments
-                .Select(arg => IsAnyValue(arg) ? (actual => true) : EqualTo(new[] { evaluate(arg) })[0])
-                .ToArray());
+            return method;
+        }
+
+        static Expression Body(LambdaExpression lambda)
+        {
+            // A container's Func<TService, object> boxes a value-typed result.
+            return lambda.Body.NodeType == ExpressionType.Convert ? ((UnaryExpression)lambda.Body).Operand : lambda.Body;
         }
 
         static bool IsAnyValue(Expression argument)
@@ -76,9 +96,14 @@ namespace Telerik.JustMock
         {
             var state = MockState.Of(instance);
             var intercepted = state != null && state.IsProxy && (method.DeclaringType.IsInterface || method.IsVirtual && !method.IsFinal);
-            if (!intercepted)
+            if (!intercepted && !Mock.IsProfilerEnabled)
             {
                 throw new MockException("Cannot arrange " + Name(method) + ": only interface and virtual members of a mock can be arranged while the profiler is off.");
+            }
+
+            if (!intercepted)
+            {
+                Profiler.Patch(method);
             }
 
             var arrangement = new Arrangement { Owner = instance, Instance = instance, Method = method, Matchers = matchers };
@@ -134,6 +159,12 @@ namespace Telerik.JustMock
         /// </summary>
         static Arrangement Find(object instance, MethodBase method, object[] args)
         {
+            var scopes = Scopes.Where(s => Same(s.Key, method)).Select(s => s.Value).ToList();
+            if (scopes.Count > 0 && !new StackTrace().GetFrames().Any(frame => scopes.Any(scope => Same(scope, frame.GetMethod()))))
+            {
+                return null;
+            }
+
             Arrangement last = null;
             foreach (var arrangement in All.Where(a => a.Matches(instance, method, args)))
             {

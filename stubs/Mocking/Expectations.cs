@@ -1,6 +1,9 @@
 // Stand-in for the mocking library's expectations: what Arrange returns, each call adding to
 // the arrangement behind it.
 using System;
+using System.Collections.Generic;
+using System.Linq.Expressions;
+using System.Reflection;
 using Telerik.JustMock.Expectations.Abstraction;
 
 namespace Telerik.JustMock.Expectations.Abstraction
@@ -123,6 +126,30 @@ namespace Telerik.JustMock.Expectations
         public FuncExpectation<TResult> Returns<T1, T2>(Func<T1, T2, TResult> valueFunction)
         {
             return Answer(args => valueFunction((T1)args[0], (T2)args[1]));
+        }
+    }
+
+    public class NonPublicExpectation
+    {
+        public ActionExpectation Arrange(object target, string memberName, params object[] args)
+        {
+            var method = target.GetType().GetMethod(memberName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            return new ActionExpectation(Arrangement.Add(target, method, Arrangement.EqualTo(args)));
+        }
+    }
+
+    public class Replacement
+    {
+        readonly MethodBase member;
+
+        internal Replacement(MethodBase member)
+        {
+            this.member = member;
+        }
+
+        public void In<T>(Expression<Action<T>> scope)
+        {
+            Arrangement.Scopes.Add(new KeyValuePair<MethodBase, MethodBase>(member, Arrangement.Member(scope)));
         }
     }
 }

@@ -19,6 +19,11 @@ namespace Telerik.JustMock
         NotMocked
     }
 
+    public enum StaticConstructor
+    {
+        Mocked
+    }
+
     public class MockException : Exception
     {
         public MockException(string message)
@@ -96,6 +101,30 @@ namespace Telerik.JustMock
         public static FuncExpectation<TResult> Arrange<TResult>(Expression<Func<TResult>> expression)
         {
             return new FuncExpectation<TResult>(Arrangement.Parse(expression, null));
+        }
+
+        /// <summary>
+        /// Arranges private members, named by string (profiler only).
+        /// </summary>
+        public static NonPublicExpectation NonPublic
+        {
+            get { return new NonPublicExpectation(); }
+        }
+
+        /// <summary>
+        /// With StaticConstructor.Mocked the type's static constructor never runs (profiler only).
+        /// </summary>
+        public static void SetupStatic(Type staticType, StaticConstructor staticConstructor)
+        {
+            new ActionExpectation(Arrangement.Add(null, staticType.TypeInitializer, new Func<object, bool>[0])).DoNothing();
+        }
+
+        /// <summary>
+        /// A framework member to be replaced only within the methods that In names (profiler only).
+        /// </summary>
+        public static Replacement Replace<TResult>(Expression<Func<TResult>> expression)
+        {
+            return new Replacement(Arrangement.Member(expression));
         }
 
         /// <summary>

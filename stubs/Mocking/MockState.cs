@@ -34,6 +34,12 @@ namespace Telerik.JustMock
             {
                 mock = Generator.CreateInterfaceProxyWithoutTarget(type, state);
             }
+            else if (type.IsSealed && Mock.IsProfilerEnabled)
+            {
+                // No proxy can derive from it: a plain instance whose members the profiler patches.
+                state.IsProxy = false;
+                mock = FormatterServices.GetUninitializedObject(type);
+            }
             else if (constructor == Constructor.NotMocked)
             {
                 mock = Generator.CreateClassProxy(type, state);
