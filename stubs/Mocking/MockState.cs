@@ -75,18 +75,13 @@ namespace Telerik.JustMock
         /// </summary>
         internal object Unarranged(MethodBase method, object[] args)
         {
-            var name = method.Name.Substring(method.Name.IndexOf('_') + 1);
-            Delegate handler;
-            events.TryGetValue(name, out handler);
-            if (method.IsSpecialName && method.Name.StartsWith("add_"))
+            var subscribes = method.Name.StartsWith("add_");
+            if (method.IsSpecialName && (subscribes || method.Name.StartsWith("remove_")))
             {
-                events[name] = Delegate.Combine(handler, (Delegate)args[0]);
-                return null;
-            }
-
-            if (method.IsSpecialName && method.Name.StartsWith("remove_"))
-            {
-                events[name] = Delegate.Remove(handler, (Delegate)args[0]);
+                var name = method.Name.Substring(method.Name.IndexOf('_') + 1);
+                Delegate handler;
+                events.TryGetValue(name, out handler);
+                events[name] = subscribes ? Delegate.Combine(handler, (Delegate)args[0]) : Delegate.Remove(handler, (Delegate)args[0]);
                 return null;
             }
 
