@@ -54,7 +54,7 @@ namespace Telerik.JustMock
             var target = call != null ? call.Object : (body as MemberExpression)?.Expression;
             var arguments = call?.Arguments ?? (body as NewExpression)?.Arguments ?? Enumerable.Empty<Expression>();
             return Add(target == null ? null : evaluate(target), Member(lambda), arguments
-                .Select(arg => IsAnyValue(arg) ? (actual => true) : EqualTo(new[] { evaluate(arg) })[0])
+                .Select(arg => IsAnyValue(arg) ? (actual => true) : EqualTo(evaluate(arg)))
                 .ToArray());
         }
 
@@ -87,22 +87,27 @@ namespace Telerik.JustMock
             return matcher != null && matcher.DeclaringType == typeof(Arg);
         }
 
+        static Func<object, bool> EqualTo(object expected)
+        {
+            return actual => Equals(expected, actual);
+        }
+
         internal static Func<object, bool>[] EqualTo(object[] values)
         {
-            return values.Select(expected => (Func<object, bool>)(actual => Equals(expected, actual))).ToArray();
+            return values.Select(value => EqualTo(value)).ToArray();
         }
 
         internal static Arrangement Add(object instance, MethodBase method, Func<object, bool>[] matchers)
         {
             var state = MockState.Of(instance);
             var intercepted = state != null && state.IsProxy && (method.DeclaringType.IsInterface || method.IsVirtual && !method.IsFinal);
-            if (!intercepted && !Mock.IsProfilerEnabled)
-            {
-                throw new MockException("Cannot arrange " + Name(method) + ": only interface and virtual members of a mock can be arranged while the profiler is off.");
-            }
-
             if (!intercepted)
             {
+                if (!Mock.IsProfilerEnabled)
+                {
+                    throw new MockException("Cannot arrange " + Name(method) + ": only interface and virtual members of a mock can be arranged while the profiler is off.");
+                }
+
                 Profiler.Patch(method);
             }
 
