@@ -26,13 +26,13 @@ namespace JustMockDemos.F_MockingConcreteObjects
             UserValidationService service = null;
             try
             {
-                // Skips the throwing constructor. If creating the mock throws, the test passes
+                // Skips the throwing constructor. If creating the mock throws, the test fails
                 // here without exercising the rest.
                 service = Mock.Create<UserValidationService>(Constructor.Mocked);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                Assert.Pass();
+                Assert.Fail(ex.Message);
                 return;
             }
 

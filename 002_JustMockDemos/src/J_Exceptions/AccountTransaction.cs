@@ -17,9 +17,12 @@ namespace JustMockDemos.J_Exceptions
         {
             try
             {
-                // Withdraw runs first, so if it throws, Deposit on the destination is never
-                // called.
-                _fromAccount.Withdraw(amount);
+                // Withdraw runs first, so if it throws or fails, Deposit on the destination is
+                // never called.
+                if (!_fromAccount.Withdraw(amount))
+                {
+                    return false;
+                }
                 _toAccount.Deposit(amount);
             }
             catch (Exception)
