@@ -3,7 +3,7 @@ namespace JustMockDemos.K_Events
     /// <summary>
     /// Receives messages sent on validation events.
     /// </summary>
-    public partial interface ILogger
+    public interface ILogger
     {
         void LogMessage(string message);
     }

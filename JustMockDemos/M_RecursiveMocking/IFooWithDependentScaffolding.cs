@@ -12,8 +12,4 @@ namespace JustMockDemos.M_RecursiveMocking
     {
         IBaz Baz { get; set; }
     }
-
-    public partial interface IBaz
-    {
-    }
 }

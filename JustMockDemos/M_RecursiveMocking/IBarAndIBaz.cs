@@ -13,7 +13,7 @@ namespace JustMockDemos.M_RecursiveMocking
 		string Do(string command);
 	}
 	
-	public partial interface IBaz
+	public interface IBaz
 	{
 		string Do(string command);
 	}

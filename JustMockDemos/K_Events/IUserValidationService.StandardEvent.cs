@@ -2,10 +2,6 @@ using System;
 
 namespace JustMockDemos.K_Events
 {
-    public partial interface ILogger
-    {
-    }
-
     /// <summary>
     /// Declares one standard and one custom-delegate event so both can be raised from a mock.
     /// </summary>
