@@ -1,15 +1,15 @@
 namespace JustMockDemos
 {
-    public class class1
+    public class Class1
     {
         public void DoIt()
         {
             // The object is built and then discarded.
-            var person = new foo { FirstName = "Bob", LastName = "Smith", Age = 42 };
+            var person = new Person { FirstName = "Bob", LastName = "Smith", Age = 42 };
         }
     }
 
-    public class foo
+    public class Person
     {
         public string FirstName { get; set; }
         public string LastName { get; set; }

@@ -27,9 +27,9 @@ namespace D_JustMockDemos_Profiled.E_Automocking
         private UserValidationService _userValidationService;
         private LoggingService _loggingService;
 
-        public Login(UserValidationService service, LoggingService mockLoggingService)
+        public Login(UserValidationService service, LoggingService loggingService)
         {
-            _loggingService = mockLoggingService;
+            _loggingService = loggingService;
             _userValidationService = service;
         }
 

@@ -40,7 +40,7 @@ namespace D_JustMockDemos_Profiled.F_MSCorLib
 
             // Describes a call to LoginUser(string, string); the argument values only shape the
             // expression for In.
-            MethodCallExpression method1 = Expression.Call(x, typeof(Login).GetMethod("LoginUser", new[] { typeof(string), typeof(string) }), new Expression[] { Expression.Constant("Bob", typeof(string)), Expression.Constant("Password", typeof(string)) });
+            MethodCallExpression loginUserCall = Expression.Call(x, typeof(Login).GetMethod("LoginUser", new[] { typeof(string), typeof(string) }), new Expression[] { Expression.Constant("Bob", typeof(string)), Expression.Constant("Password", typeof(string)) });
 
             /*
              * To use <see cref="Mock.Replace"/> we need to have a type of <see cref="Func{T}"/>, alternative syntax is below
@@ -51,7 +51,7 @@ namespace D_JustMockDemos_Profiled.F_MSCorLib
              * Reminder:Lambda types are typically infered by JustMock and are not required.
              */
 
-            initializer.In(Expression.Lambda<Action<Login>>(method1, new[] { x }));
+            initializer.In(Expression.Lambda<Action<Login>>(loginUserCall, new[] { x }));
         }
 
         [Test]

@@ -12,10 +12,10 @@ namespace JustMockDemos.N_Automocking.A_FirstExample
         /// Parameter order: validation service, logging service, then foo. _foo is stored but not
         /// used in LoginUser.
         /// </summary>
-        public Login(IUserValidationService service, ILoggingService mockLoggingService, IFoo foo)
+        public Login(IUserValidationService service, ILoggingService loggingService, IFoo foo)
         {
             _foo = foo;
-            _loggingService = mockLoggingService;
+            _loggingService = loggingService;
             _userValidationService = service;
         }
 
