@@ -139,9 +139,6 @@ namespace D_JustMockDemos_Profiled.A_MockingConcretes
             string userName = "Bob";
             string password = "password";
 
-            // Unused here; CallOriginal runs the real ValidateUser, which throws.
-            int validatedUser = 5;
-
             var userValidationService = Mock.Create<UserValidationService>(Constructor.Mocked);
 
             // CallOriginal keeps the real body, so the NotImplementedException reaches the caller.
@@ -167,8 +164,6 @@ namespace D_JustMockDemos_Profiled.A_MockingConcretes
         {
             string userName = "Bob";
             string password = "password";
-
-            int validatedUser = 5;
 
             /*
              * First we create a dependency class

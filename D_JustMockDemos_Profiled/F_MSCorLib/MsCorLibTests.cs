@@ -4,7 +4,6 @@ using Telerik.JustMock;
 
 namespace D_JustMockDemos_Profiled.F_MSCorLib
 {
-    #region Async
     [TestFixture]
     public class MsCorLibTests
     {
@@ -24,5 +23,4 @@ namespace D_JustMockDemos_Profiled.F_MSCorLib
             Assert.AreEqual(12, sut.LastLoginTime.Day);
         }
     }
-    #endregion
 }

@@ -15,9 +15,9 @@ namespace JustMockDemos.A_MSpecBasics
         /// Establish runs first, then Because, then each It, so localVariable equals 1 + 1 when
         /// checked.
         /// </summary>
-        Establish context = new Establish( () => localVariable = start );
-        Because of_Action = new Because( () => localVariable = LocalAction.Add( localVariable, added ) );
-        It Should_Increase_The_Value = new It( () => Assert.AreEqual( start + added, localVariable ) );
+        Establish context = () => localVariable = start;
+        Because of_Action = () => localVariable = LocalAction.Add( localVariable, added );
+        It Should_Increase_The_Value = () => Assert.AreEqual( start + added, localVariable );
     }
 
 }

@@ -37,7 +37,7 @@ namespace JustMockDemos.G_MockingFrameworkClasses
     {
         public bool Exists(string path)
         {
-            return File.Exists(path); ;
+            return File.Exists(path);
         }
 
         public void Delete(string path)

@@ -19,7 +19,7 @@ namespace JustMockDemos.K_Events
             _logger = logger;
             _validationService = service;
             // register an interest ("event") with the service object
-            _validationService.CustomEvent += new CustomEventHandler(HandleValidationEvent);
+            _validationService.CustomEvent += HandleValidationEvent;
         }
         // Handler for events from the validation service
         private void HandleValidationEvent(string message)
@@ -35,7 +35,7 @@ namespace JustMockDemos.K_Events
         {
             // Resetting before the call leaves ElapsedTime at zero if ValidateUser raises no
             // event.
-            ElapsedTime = new TimeSpan(0);
+            ElapsedTime = TimeSpan.Zero;
             // The start time must be set before validation, since the event handler subtracts it.
             _startTime = DateTime.Now;
             return _validationService.ValidateUser(userName, password);
